@@ -87,7 +87,7 @@ namespace Artech.TemplateEngine
 				#region Layout content
 				dktTrnParms.TemplateHelper.OpenSDLayoutForm(layoutNode);
 				TemplateHelperFormResult nextFormElement;
-				for(nextFormElement = dktTrnParms.TemplateHelper.NextFormElement(); nextFormElement.ElementType != TemplateElementType.FormEnd; nextFormElement = dktTrnParms.TemplateHelper.NextFormElement())
+				for(nextFormElement = dktTrnParms.TemplateHelper.NextFormElement(); nextFormElement.ElementType != TemplateElementType.End; nextFormElement = dktTrnParms.TemplateHelper.NextFormElement())
 				{
 					Write(writer, nextFormElement.FormPrevious);
 					Write(writer, "\r\n");

@@ -96,7 +96,7 @@ namespace Artech.TemplateEngine
             dktGridParametersObj.TemplateHelper.OpenSDLayoutForm(layoutNode);
                
             PuntoExe.Patterns.PXTools.Helper.TemplateHelperFormResult templateResult = dktGridParametersObj.TemplateHelper.NextFormElement();
-            for (;templateResult.ElementType != PuntoExe.Patterns.PXTools.Helper.TemplateElementType.None; templateResult = dktGridParametersObj.TemplateHelper.NextFormElement())
+            for (;templateResult.ElementType != PuntoExe.Patterns.PXTools.Helper.TemplateElementType.End; templateResult = dktGridParametersObj.TemplateHelper.NextFormElement())
             {
                Write(writer, templateResult.FormPrevious);
                Write(writer, @"
@@ -338,7 +338,7 @@ namespace Artech.TemplateEngine
 	");
       		Write(writer, @"<actionBar>
 ");
-      		Write(writer, dktGridParametersObj.ActionBarActions.ToMenuOptions());
+      		Write(writer, dktGridParametersObj.AllActionButtons.ToMenuOptions());
       		Write(writer, @"
 	");
       		Write(writer, @"</actionBar>

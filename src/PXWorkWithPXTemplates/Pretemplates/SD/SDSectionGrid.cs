@@ -205,7 +205,7 @@ namespace Artech.TemplateEngine
 			Write(writer, strGridConditions);
 			Write(writer, @""" ");
 			Write(writer, image);
-			Write(writer, @""">
+			Write(writer, @">
 ");
 
 		CompileSDGridChilds();

@@ -88,6 +88,18 @@ namespace Artech.TemplateEngine {
                     }
                 }
             }
+            if ((templateName == "SDGridEvents") || (templateName == "SDViewEvents") || (templateName == "SDSectionTabularEvents") || (templateName == "SDTransactionEvents")) {
+                return new SDEvents();
+            }
+            if ((templateName == "SDGridRules") || (templateName == "SDViewRules") || (templateName == "SDSectionTabularRules") || (templateName == "SDTransactionRules")) {
+                return new SDRules();
+            }
+            if ((templateName == "SDGridConditions") || (templateName == "SDViewConditions") || (templateName == "SDSectionTabularConditions")) {
+                return new SDConditions();
+            }
+            if ((templateName == "SDVariables")) {
+                return new SDVariables();
+            }
             return null;
         }
     }

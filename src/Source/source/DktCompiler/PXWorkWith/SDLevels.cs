@@ -113,7 +113,7 @@ namespace Artech.TemplateEngine {
 
         #endregion
         public virtual void RenderCode(TextWriter writer) {
-			DktTabTabularParameters _dktParameters = new DktTabTabularParameters(this.sectionElement.Instance,this.sectionElement,this.sectionNode,(XmlNode)null,Global.Platform.Smartdevice);
+			DktTabTabularParameters _dktParameters = new DktTabTabularParameters(this.sectionElement.Instance,this.sectionElement,this.sectionNode,(XmlNode)null,Global.Platform.SmartDevice);
 			
 			StringBuilder variablesOutput = new StringBuilder(100);
 			GeneratorParameters g = new GeneratorParameters();
@@ -425,7 +425,7 @@ namespace Artech.TemplateEngine {
         #endregion
         public virtual void RenderCode(TextWriter writer) {
 			foreach (XmlNode _layoutNode in this.sectionNode.SelectNodes("layouts/layout")) {
-				DktTabTabularParameters _dktParameters = new DktTabTabularParameters(this.sectionElement.Instance, this.sectionElement, this.sectionNode, _layoutNode,Global.Platform.Smartdevice);
+				DktTabTabularParameters _dktParameters = new DktTabTabularParameters(this.sectionElement.Instance, this.sectionElement, this.sectionNode, _layoutNode,Global.Platform.SmartDevice);
 				string _layoutAttributes = Global.GetLayoutAttributes(_layoutNode);
 
                 this.Write(writer, @"<layout id=""");
@@ -435,7 +435,7 @@ namespace Artech.TemplateEngine {
                 this.Write(writer, ">\r\n");
 				_dktParameters.TemplateHelper.OpenSDLayoutForm(_layoutNode);
 				TemplateHelperFormResult _fp;
-				for (_fp = _dktParameters.TemplateHelper.NextFormElement(); _fp.ElementType != TemplateElementType.EndForm; _fp = _dktParameters.TemplateHelper.NextFormElement()) {
+				for (_fp = _dktParameters.TemplateHelper.NextFormElement(); _fp.ElementType != TemplateElementType.End; _fp = _dktParameters.TemplateHelper.NextFormElement()) {
                     this.Write(writer, _fp.FormPrevious);
                     this.Write(writer, "\r\n");
 					switch (_fp.ElementType) {
@@ -574,7 +574,7 @@ namespace Artech.TemplateEngine {
 
         #endregion
         public virtual void RenderCode(TextWriter writer) {
-			DktTransactionParameters _dktParameters = new DktTransactionParameters(this.transactionElement.Instance,this.transactionElement.Name,this.transactionNode,(XmlNode)null,Global.Platform.Smartdevice);
+			DktTransactionParameters _dktParameters = new DktTransactionParameters(this.transactionElement.Instance,this.transactionElement.Name,this.transactionNode,(XmlNode)null,Global.Platform.SmartDevice);
 			
 			StringBuilder eventsOutput = new StringBuilder(100);
 			GeneratorParameters g = new GeneratorParameters();
@@ -600,9 +600,9 @@ namespace Artech.TemplateEngine {
 			string variables = Global.Escape(variablesOutput.ToString());
 			
             this.Write(writer, @"<section caption=""'");
-            this.Write(writer, this.transactionElement.NameName);
+            this.Write(writer, this.transactionElement.Name);
             this.Write(writer, @"'"" code=""");
-            this.Write(writer, this.transactionElement.NameName);
+            this.Write(writer, this.transactionElement.Name);
             this.Write(writer, @""" variables=""");
             this.Write(writer, variables);
             this.Write(writer, @""" events=""");

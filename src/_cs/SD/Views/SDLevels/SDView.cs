@@ -117,7 +117,7 @@ namespace Artech.TemplateEngine
 		public virtual void RenderCode(TextWriter writer)
 		{
 			DktViewParameters dktParameters = new DktViewParameters(viewElement.Instance, viewElement, 
-				viewNode, null, (PuntoExe.Patterns.PXTools.Helper.Global.Platform) PuntoExe.Patterns.PXTools.Helper.Global.Platform.SD);
+				viewNode, null, (PuntoExe.Patterns.PXTools.Helper.Global.Platform) PuntoExe.Patterns.PXTools.Helper.Global.Platform.SmartDevice);
 			GeneratorParameters genParameters;
 
 			StringBuilder allLiteralVariableEvents = new StringBuilder(100);
@@ -206,7 +206,7 @@ if (m_SDSectionTabular != null)
 		break;
 }
 }
-if (viewNode.OwnerDocument.FirstChild.SelectNodes("transaction/layouts/layout[@platform!='Web']").Count > 0 && viewElement.Parent.Name == viewElement.Instance.Transaction.NameName)
+if (viewNode.OwnerDocument.FirstChild.SelectNodes("transaction/layouts/layout[@platform!='Web']").Count > 0 && viewElement.Parent.Name == viewElement.Instance.Transaction.Name)
 {
 	XmlNode transactionNode = viewNode.OwnerDocument.FirstChild.SelectSingleNode("transaction");
 	TransactionElement transactionElement = viewElement.Instance.Transaction;
