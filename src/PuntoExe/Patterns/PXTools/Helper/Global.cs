@@ -87,7 +87,7 @@ namespace PuntoExe.Patterns.PXTools.Helper
 		public static string AttributeClass(string name, KBModel model)
 		{
 			TransactionAttribute attribute = model.GetAttribute(name);
-			if (attribute == null || attribute.ThemeClass == null || attribute.ThemeClass == string.Empty)
+			if (attribute == null || attribute.ThemeClass == string.Empty)
 				return "Attribute";
 			return attribute.ThemeClass;
 		}
