@@ -34,14 +34,14 @@ namespace PXWorkWith.Tests
 
 			Assert.Contains("conditions=\"CustomerName like &amp;Search", markup);
 			XmlElement list = Sample.Parse(markup);
-			Assert.Equal("Customers", list.GetAttribute("caption"));
+			Assert.Equal("Customers & Prospects", list.GetAttribute("caption"));
 			Assert.Contains("Customer.Call(TrnMode.Insert)", list.GetAttribute("events"));
 			Assert.Equal("order(CustomerName);", list.GetAttribute("rules"));
 			Assert.Equal("<variable name=\"Total\" type=\"Numeric(8)\" />", list.GetAttribute("variables").Trim());
 			XmlElement grid = (XmlElement)list.SelectSingleNode("layout//grid");
 			Assert.Equal("GridCustomers", grid.GetAttribute("controlName"));
 			Assert.Equal("View", grid.GetAttribute("defaultAction"));
-			Assert.Equal(2, list.SelectNodes("layout//textblock[@class='GridTitleText']").Count);
+			Assert.Equal("Name & Surname", ((XmlElement)list.SelectNodes("layout//textblock[@class='GridTitleText']")[1]).GetAttribute("caption"));
 			Assert.NotNull(list.SelectSingleNode("layout//textblock[@controlName='TextBlockTotals']"));
 			Assert.Equal("Attribute-CustomerId", ((XmlElement)list.SelectSingleNode("orders/order[@name='ById']/attribute")).GetAttribute("attribute"));
 			Assert.Equal(1, list.SelectNodes("filter/search/attribute").Count);
@@ -56,7 +56,10 @@ namespace PXWorkWith.Tests
 			XmlElement detail = Sample.Parse(Sample.Render("SDView", "viewElement", ((LevelElement)instance.Levels[0]).View, "viewNode", Sample.Node(instance, "/instance/level[1]/view")));
 
 			Assert.NotNull(detail.SelectSingleNode("layout//table[@controlName='TableFixedData1']"));
-			Assert.Equal(2, detail.SelectNodes("layout/table/row/cell/tab/item").Count);
+			Assert.Equal("Customer \"Details\"", detail.GetAttribute("caption"));
+			XmlNodeList tabs = detail.SelectNodes("layout/table/row/cell/tab/item");
+			Assert.Equal(2, tabs.Count);
+			Assert.Equal("Left", ((XmlElement)tabs[0]).GetAttribute("imagePosition"));
 			Assert.NotNull(detail.SelectSingleNode("layout//oneContent[@content='Section: Invoices']"));
 			Assert.Equal("Update", ((XmlElement)detail.SelectSingleNode("layout/actionBar/actionBarItem")).GetAttribute("actionElement"));
 			Assert.Equal("'Customer'", ((XmlElement)detail.SelectSingleNode("sections/section[3]")).GetAttribute("caption"));

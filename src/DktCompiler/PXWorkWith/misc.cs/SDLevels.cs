@@ -222,7 +222,7 @@ namespace Artech.TemplateEngine
 							<textblock controlName=""");
                            Write(writer, PuntoExe.Patterns.PXTools.Helper.Global.TextBlockName(title, PuntoExe.Patterns.PXTools.Helper.Global.LabelType.titlesgrid));
                            Write(writer, @""" caption=""");
-                           Write(writer, PuntoExe.Patterns.PXTools.Helper.Global.AttributeValue(title, "descriptionTitle"));
+                           Write(writer, PuntoExe.Patterns.PXTools.Helper.Global.Escape(PuntoExe.Patterns.PXTools.Helper.Global.AttributeValue(title, "descriptionTitle")));
                            Write(writer, @""" class=""");
                            Write(writer, PuntoExe.Patterns.PXWorkWith.Helpers.GlobalWorkWithConfig.Config.Theme(@"GridTitleText"));
                            Write(writer, @"""/>

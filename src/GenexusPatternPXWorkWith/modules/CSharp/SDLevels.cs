@@ -202,12 +202,12 @@ Write(writer, System.Guid.NewGuid());
 Write(writer, "\" ");
  
 Write(writer, "name=\"");
-Write(writer, level.Name);
+Write(writer, PuntoExe.Patterns.PXTools.Helper.Global.Escape(level.Name));
  
 Write(writer, "\" ");
  
 Write(writer, "description=\"");
-Write(writer, level.Description);
+Write(writer, PuntoExe.Patterns.PXTools.Helper.Global.Escape(level.Description));
  
 Write(writer, "\">\r\n");
 

@@ -212,7 +212,7 @@ vars = Global.Escape(variablesOutput.ToString());
 Write(writer, "<list ");
  
 Write(writer, "caption=\"");
-Write(writer, dktParameters.Caption);
+Write(writer, Global.Escape(dktParameters.Caption));
  
 Write(writer, "\" ");
  

@@ -273,7 +273,7 @@ namespace Artech.TemplateEngine
 			Write(writer, image);
 			Write(writer, @" ");
 			Write(writer, @"imagePosition=""");
-			Write(writer, Global.AttributeValue(dktParameters.LayoutNode.SelectSingleNode("tab"), "imagePosition"));
+			Write(writer, Global.AttributeValue(tabNode, "imagePosition"));
 			Write(writer, @""">
 ");
 										CompileSDFixedData();

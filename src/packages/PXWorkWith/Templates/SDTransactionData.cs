@@ -233,7 +233,7 @@ namespace Artech.TemplateEngine {
                             base.Write(writer, "\" ");
                             base.Write(writer, myColumnSpan);
                             base.Write(writer, ">\r\n\t\t\t\t");
-                            base.Write(writer, PXTForm.TextBlock(PuntoExe.Patterns.PXTools.Helper.Global.Platform.C, (this.FormCaption 
+                            base.Write(writer, PXTForm.TextBlock(PuntoExe.Patterns.PXTools.Helper.Global.Platform.WebPanel, (this.FormCaption 
                                             + ("CategoryText" + (myTable2.ToString() + ""))), myRow.Description, PuntoExe.Patterns.PXTools.Helper.Global.CategoryClass(myRow.Node)));
                             base.Write(writer, "\r\n            ");
                             base.Write(writer, "</cell>\r\n        </row>\r\n");

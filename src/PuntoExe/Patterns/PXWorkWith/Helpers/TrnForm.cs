@@ -47,8 +47,9 @@ namespace PuntoExe.Patterns.PXWorkWith.Helpers
 			{
 				foreach (XmlNode node in formNode.ChildNodes)
 				{
-					if (node.NodeType == XmlNodeType.Element)
-						m_Members.Add(Member(node, level));
+					object member = Member(node, level);
+					if (member != null)
+						m_Members.Add(member);
 				}
 			}
 		}
@@ -213,7 +214,7 @@ namespace PuntoExe.Patterns.PXWorkWith.Helpers
 
 		public string Title
 		{
-			get { return m_Attribute.Description; }
+			get { return (m_Attribute != null) ? m_Attribute.Description : Global.NodeDescription(Node); }
 		}
 	}
 }

@@ -156,7 +156,7 @@ namespace Artech.TemplateEngine
 			string sVariables = PuntoExe.Patterns.PXTools.Helper.Global.Escape(allReferencedVars.ToString());
 
 			Write(writer, "<detail caption=\"");
-			Write(writer, dktParameters.Caption);
+			Write(writer, PuntoExe.Patterns.PXTools.Helper.Global.Escape(dktParameters.Caption));
 			Write(writer, "\" variables=\"");
 			Write(writer, sVariables);
 			Write(writer, "\" events=\"");
