@@ -41,7 +41,9 @@ namespace PXWorkWith.Tests
 			XmlElement grid = (XmlElement)list.SelectSingleNode("layout//grid");
 			Assert.Equal("GridCustomers", grid.GetAttribute("controlName"));
 			Assert.Equal("View", grid.GetAttribute("defaultAction"));
-			Assert.Equal("Name & Surname", ((XmlElement)list.SelectNodes("layout//textblock[@class='GridTitleText']")[1]).GetAttribute("caption"));
+			XmlNodeList titles = list.SelectNodes("layout//textblock[@class='GridTitleText']");
+			Assert.Equal(2, titles.Count);
+			Assert.Equal("Name & Surname", ((XmlElement)titles[1]).GetAttribute("caption"));
 			Assert.NotNull(list.SelectSingleNode("layout//textblock[@controlName='TextBlockTotals']"));
 			Assert.Equal("Attribute-CustomerId", ((XmlElement)list.SelectSingleNode("orders/order[@name='ById']/attribute")).GetAttribute("attribute"));
 			Assert.Equal(1, list.SelectNodes("filter/search/attribute").Count);
