@@ -56,7 +56,7 @@ namespace Artech.TemplateEngine
 
 			set
 			{
-					myDirectoryName = (string)(value);
+					myDirectoryName = value;
 			}
 		}
 
@@ -69,7 +69,7 @@ namespace Artech.TemplateEngine
 
 			set
 			{
-					myLanguageString = (string)(value);
+					myLanguageString = value;
 			}
 		}
 
@@ -82,7 +82,7 @@ namespace Artech.TemplateEngine
 
 			set
 			{
-					myDescription = (string)(value);
+					myDescription = value;
 			}
 		}
 
@@ -95,7 +95,7 @@ namespace Artech.TemplateEngine
 
 			set
 			{
-					myTargetLanguage = (string)(value);
+					myTargetLanguage = value;
 			}
 		}
 
@@ -108,7 +108,7 @@ namespace Artech.TemplateEngine
 
 			set
 			{
-					this.m_Properties = (PropertyTable)(value);
+					this.m_Properties = value;
 			}
 		}
 
@@ -152,7 +152,7 @@ namespace Artech.TemplateEngine
 
 		public virtual void RenderCode(System.IO.TextWriter writer)
 		{
-		DktGridParameters dktParameters = new DktGridParameters(sectionElement.Instance, (UGridElement)sectionElement, sectionNode, null, Global.Platform.SmartDevice);
+		DktGridParameters dktParameters = new DktGridParameters(sectionElement.Instance, sectionElement, sectionNode, null, Global.Platform.SmartDevice);
 
 		GeneratorParameters parameters;
 		StringBuilder sbGridEvents = new StringBuilder(100);

@@ -113,7 +113,7 @@ namespace Artech.TemplateEngine {
 
         #endregion
         public virtual void RenderCode(TextWriter writer) {
-			DktTabTabularParameters _dktParameters = new DktTabTabularParameters(this.sectionElement.Instance,this.sectionElement,this.sectionNode,(XmlNode)null,Global.Platform.SmartDevice);
+			DktTabTabularParameters _dktParameters = new DktTabTabularParameters(this.sectionElement.Instance,this.sectionElement,this.sectionNode,null,Global.Platform.SmartDevice);
 			
 			StringBuilder variablesOutput = new StringBuilder(100);
 			GeneratorParameters g = new GeneratorParameters();

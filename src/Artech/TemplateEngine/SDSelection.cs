@@ -181,7 +181,7 @@ namespace Artech.TemplateEngine {
 		{
 			Artech.Common.Helpers.Templates.Generator.GeneratorParameters templateParameters;
 DktGridParameters dktParameters;
-dktParameters = new DktGridParameters(selectionElement.Instance, (UGridElement)selectionElement, selectionNode, null, Global.Platform.SmartDevice);System.Text.StringBuilder searchEventsOutput = new System.Text.StringBuilder(100);
+dktParameters = new DktGridParameters(selectionElement.Instance, selectionElement, selectionNode, null, Global.Platform.SmartDevice);System.Text.StringBuilder searchEventsOutput = new System.Text.StringBuilder(100);
 templateParameters = new Artech.Common.Helpers.Templates.Generator.GeneratorParameters();
 Artech.Packages.Patterns.DefaultProvider.PrepareTemplateParameters(templateParameters);
 templateParameters.Properties["gridElement"] = selectionElement;

@@ -108,7 +108,7 @@ namespace Artech.TemplateEngine {
 
         #endregion
         public virtual void RenderCode(TextWriter writer) {
-			DktTransactionParameters _dktParameters = new DktTransactionParameters(this.transactionElement.Instance,this.transactionElement.Name,this.transactionNode,(XmlNode)null,Global.Platform.SmartDevice);
+			DktTransactionParameters _dktParameters = new DktTransactionParameters(this.transactionElement.Instance,this.transactionElement.Name,this.transactionNode,null,Global.Platform.SmartDevice);
 			
 			StringBuilder eventsOutput = new StringBuilder(100);
 			GeneratorParameters g = new GeneratorParameters();

@@ -117,7 +117,7 @@ namespace Artech.TemplateEngine
 		public virtual void RenderCode(TextWriter writer)
 		{
 			DktViewParameters dktParameters = new DktViewParameters(viewElement.Instance, viewElement, 
-				viewNode, null, (PuntoExe.Patterns.PXTools.Helper.Global.Platform) PuntoExe.Patterns.PXTools.Helper.Global.Platform.SmartDevice);
+				viewNode, null, PuntoExe.Patterns.PXTools.Helper.Global.Platform.SmartDevice);
 			GeneratorParameters genParameters;
 
 			StringBuilder allLiteralVariableEvents = new StringBuilder(100);

@@ -55,7 +55,7 @@ namespace Artech.TemplateEngine
 
 			set
 			{
-					myDirectoryName = (string)(value);
+					myDirectoryName = value;
 			}
 		}
 
@@ -68,7 +68,7 @@ namespace Artech.TemplateEngine
 
 			set
 			{
-					myLanguageString = (string)(value);
+					myLanguageString = value;
 			}
 		}
 
@@ -81,7 +81,7 @@ namespace Artech.TemplateEngine
 
 			set
 			{
-					myDescription = (string)(value);
+					myDescription = value;
 			}
 		}
 
@@ -94,7 +94,7 @@ namespace Artech.TemplateEngine
 
 			set
 			{
-					myTargetLanguage = (string)(value);
+					myTargetLanguage = value;
 			}
 		}
 
@@ -107,7 +107,7 @@ namespace Artech.TemplateEngine
 
 			set
 			{
-					this.m_Properties = (PropertyTable)(value);
+					this.m_Properties = value;
 			}
 		}
 
