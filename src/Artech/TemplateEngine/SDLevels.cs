@@ -184,13 +184,13 @@ namespace Artech.TemplateEngine {
 
 System.Xml.XmlDocument xmlDocument;
 xmlDocument = wwInstance.PatternInstace.PatternPart.ToXmlDocument();
-int nkLevel;
-nkLevel = 0;
+int levelOrdinal;
+levelOrdinal = 0;
 foreach(PuntoExe.Patterns.PXWorkWith.LevelElement level in wwInstance.Levels) {
-nkLevel = nkLevel + 1;
+levelOrdinal = levelOrdinal + 1;
 if(level.Platform == "Smart Device") {
 System.Xml.XmlNode levelNode;
-levelNode = xmlDocument.SelectSingleNode("/instance/level[" + nkLevel.ToString() + "]");
+levelNode = xmlDocument.SelectSingleNode("/instance/level[" + levelOrdinal.ToString() + "]");
 
 Write(writer, "\t\t\t");
  

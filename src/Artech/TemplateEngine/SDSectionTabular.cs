@@ -116,34 +116,34 @@ namespace Artech.TemplateEngine {
 			DktTabTabularParameters _dktParameters = new DktTabTabularParameters(this.sectionElement.Instance,this.sectionElement,this.sectionNode,null,Global.Platform.SmartDevice);
 			
 			StringBuilder variablesOutput = new StringBuilder(100);
-			GeneratorParameters g = new GeneratorParameters();
-			DefaultProvider.PrepareTemplateParameters(g);
-			g.Properties["objectVariables"] = _dktParameters.Vars;
-			g.Properties["templateHelper"] = _dktParameters.TemplateHelper;
-			Global.AppendTemplateOutput(variablesOutput, PXWorkWithPattern.Definition.DefinitionBasePath, "SDVariables", g);
+			GeneratorParameters genParameters = new GeneratorParameters();
+			DefaultProvider.PrepareTemplateParameters(genParameters);
+			genParameters.Properties["objectVariables"] = _dktParameters.Vars;
+			genParameters.Properties["templateHelper"] = _dktParameters.TemplateHelper;
+			Global.AppendTemplateOutput(variablesOutput, PXWorkWithPattern.Definition.DefinitionBasePath, "SDVariables", genParameters);
 			string variables = Global.Escape(variablesOutput.ToString());
 
 			StringBuilder eventsOutput = new StringBuilder(100);
-			g = new GeneratorParameters();
-			DefaultProvider.PrepareTemplateParameters(g);
-			g.Properties["sectionElement"] = this.sectionElement;
-			g.Properties["sectionNode"] = this.sectionNode;
-			g.Properties["dktParameters"] = _dktParameters;
-			Global.AppendTemplateOutput(eventsOutput, PXWorkWithPattern.Definition.DefinitionBasePath, "SDSectionTabularEvents", g);
+			genParameters = new GeneratorParameters();
+			DefaultProvider.PrepareTemplateParameters(genParameters);
+			genParameters.Properties["sectionElement"] = this.sectionElement;
+			genParameters.Properties["sectionNode"] = this.sectionNode;
+			genParameters.Properties["dktParameters"] = _dktParameters;
+			Global.AppendTemplateOutput(eventsOutput, PXWorkWithPattern.Definition.DefinitionBasePath, "SDSectionTabularEvents", genParameters);
 			string events = Global.Escape(eventsOutput.ToString());
 
 			StringBuilder rulesOutput = new StringBuilder(100);
-			g = new GeneratorParameters();
-			DefaultProvider.PrepareTemplateParameters(g);
-			g.Properties["dktParameters"] = _dktParameters;
-			Global.AppendTemplateOutput(rulesOutput, PXWorkWithPattern.Definition.DefinitionBasePath, "SDSectionTabularRules", g);
+			genParameters = new GeneratorParameters();
+			DefaultProvider.PrepareTemplateParameters(genParameters);
+			genParameters.Properties["dktParameters"] = _dktParameters;
+			Global.AppendTemplateOutput(rulesOutput, PXWorkWithPattern.Definition.DefinitionBasePath, "SDSectionTabularRules", genParameters);
 			string rules = Global.Escape(rulesOutput.ToString());
 
 			StringBuilder conditionsOutput = new StringBuilder(100);
-			g = new GeneratorParameters();
-			DefaultProvider.PrepareTemplateParameters(g);
-			g.Properties["dktParameters"] = _dktParameters;
-			Global.AppendTemplateOutput(conditionsOutput, PXWorkWithPattern.Definition.DefinitionBasePath, "SDSectionTabularConditions", g);
+			genParameters = new GeneratorParameters();
+			DefaultProvider.PrepareTemplateParameters(genParameters);
+			genParameters.Properties["dktParameters"] = _dktParameters;
+			Global.AppendTemplateOutput(conditionsOutput, PXWorkWithPattern.Definition.DefinitionBasePath, "SDSectionTabularConditions", genParameters);
 			string conditions = Global.Escape(conditionsOutput.ToString());
 			
 			string myImageAttribute = "";

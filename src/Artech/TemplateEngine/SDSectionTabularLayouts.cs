@@ -118,11 +118,11 @@ namespace Artech.TemplateEngine {
                 this.Write(writer, _layoutAttributes);
                 this.Write(writer, ">\r\n");
 				_dktParameters.TemplateHelper.OpenSDLayoutForm(_layoutNode);
-				TemplateHelperFormResult _fp;
-				for (_fp = _dktParameters.TemplateHelper.NextFormElement(); _fp.ElementType != TemplateElementType.End; _fp = _dktParameters.TemplateHelper.NextFormElement()) {
-                    this.Write(writer, _fp.FormPrevious);
+				TemplateHelperFormResult formResult;
+				for (formResult = _dktParameters.TemplateHelper.NextFormElement(); formResult.ElementType != TemplateElementType.End; formResult = _dktParameters.TemplateHelper.NextFormElement()) {
+                    this.Write(writer, formResult.FormPrevious);
                     this.Write(writer, "\r\n");
-					switch (_fp.ElementType) {
+					switch (formResult.ElementType) {
 						case TemplateElementType.FixedForm:
 							XmlNode _attributesNode = _dktParameters.LayoutNode.SelectSingleNode("attributes");
 							this.CompileSDFixedData();
@@ -140,7 +140,7 @@ namespace Artech.TemplateEngine {
 							break;
 					}
 				}
-                this.Write(writer, _fp.FormPrevious);
+                this.Write(writer, formResult.FormPrevious);
                 this.Write(writer, "\r\n\t");
                 this.Write(writer, "<actionBar>\r\n");
                 this.Write(writer, _dktParameters.AllActionButtons.ToMenuOptions());

@@ -111,26 +111,26 @@ namespace Artech.TemplateEngine {
 			DktTransactionParameters _dktParameters = new DktTransactionParameters(this.transactionElement.Instance,this.transactionElement.Name,this.transactionNode,null,Global.Platform.SmartDevice);
 			
 			StringBuilder eventsOutput = new StringBuilder(100);
-			GeneratorParameters g = new GeneratorParameters();
-			DefaultProvider.PrepareTemplateParameters(g);
-			g.Properties["transactionElement"] = this.transactionElement;
-			g.Properties["transactionNode"] = this.transactionNode;
-			g.Properties["dktParameters"] = _dktParameters;
-			Global.AppendTemplateOutput(eventsOutput, PXWorkWithPattern.Definition.DefinitionBasePath, "SDTransactionEvents", g);
+			GeneratorParameters genParameters = new GeneratorParameters();
+			DefaultProvider.PrepareTemplateParameters(genParameters);
+			genParameters.Properties["transactionElement"] = this.transactionElement;
+			genParameters.Properties["transactionNode"] = this.transactionNode;
+			genParameters.Properties["dktParameters"] = _dktParameters;
+			Global.AppendTemplateOutput(eventsOutput, PXWorkWithPattern.Definition.DefinitionBasePath, "SDTransactionEvents", genParameters);
 			string events = Global.Escape(eventsOutput.ToString());
 
 			StringBuilder rulesOutput = new StringBuilder(100);
-			g = new GeneratorParameters();
-			DefaultProvider.PrepareTemplateParameters(g);
-			g.Properties["dktParameters"] = _dktParameters;
-			Global.AppendTemplateOutput(rulesOutput, PXWorkWithPattern.Definition.DefinitionBasePath, "SDTransactionRules", g);
+			genParameters = new GeneratorParameters();
+			DefaultProvider.PrepareTemplateParameters(genParameters);
+			genParameters.Properties["dktParameters"] = _dktParameters;
+			Global.AppendTemplateOutput(rulesOutput, PXWorkWithPattern.Definition.DefinitionBasePath, "SDTransactionRules", genParameters);
 			string rules = Global.Escape(rulesOutput.ToString());
 
 			StringBuilder variablesOutput = new StringBuilder(100);
-			g = new GeneratorParameters();
-			DefaultProvider.PrepareTemplateParameters(g);
-			g.Properties["templateHelper"] = _dktParameters.TemplateHelper;
-			Global.AppendTemplateOutput(variablesOutput, PXWorkWithPattern.Definition.DefinitionBasePath, "SDVariables", g);
+			genParameters = new GeneratorParameters();
+			DefaultProvider.PrepareTemplateParameters(genParameters);
+			genParameters.Properties["templateHelper"] = _dktParameters.TemplateHelper;
+			Global.AppendTemplateOutput(variablesOutput, PXWorkWithPattern.Definition.DefinitionBasePath, "SDVariables", genParameters);
 			string variables = Global.Escape(variablesOutput.ToString());
 			
             this.Write(writer, @"<section caption=""'");

@@ -145,10 +145,10 @@ namespace Artech.TemplateEngine {
         }
         
         public virtual void RenderCode(System.IO.TextWriter writer) {
-            int myTable1 = 1;
-            int myTable2 = 1;
-            int myTable3 = 1;
-            int myTable4 = 1;
+            int myTableCount = 1;
+            int myTextCount = 1;
+            int myColumnCount = 1;
+            int myRectangleCount = 1;
             ArrayList myControls = new ArrayList();
             foreach (object myControl in this.TrnFormLevel.Members) {
                 if ((myControl is PuntoExe.Patterns.PXWorkWith.Helpers.TrnFormRow)) {
@@ -160,8 +160,8 @@ namespace Artech.TemplateEngine {
             if ((this.TrnFormLevel.Members.Count > 0)) {
                 string myTableName;
                 myTableName = (("Table" 
-                            + (this.FormCaption + myTable1.ToString())));
-                myTable1 = (myTable1 + 1);
+                            + (this.FormCaption + myTableCount.ToString())));
+                myTableCount = (myTableCount + 1);
                 string myTableHeight;
                 myTableHeight = "";
                 if ((this.TableHeight != "<default>")) {
@@ -234,10 +234,10 @@ namespace Artech.TemplateEngine {
                             base.Write(writer, myColumnSpan);
                             base.Write(writer, ">\r\n\t\t\t\t");
                             base.Write(writer, PXTForm.TextBlock(PuntoExe.Patterns.PXTools.Helper.Global.Platform.WebPanel, (this.FormCaption 
-                                            + ("CategoryText" + (myTable2.ToString() + ""))), myRow.Description, PuntoExe.Patterns.PXTools.Helper.Global.CategoryClass(myRow.Node)));
+                                            + ("CategoryText" + (myTextCount.ToString() + ""))), myRow.Description, PuntoExe.Patterns.PXTools.Helper.Global.CategoryClass(myRow.Node)));
                             base.Write(writer, "\r\n            ");
                             base.Write(writer, "</cell>\r\n        </row>\r\n");
-                            myTable2 = (myTable2 + 1);
+                            myTextCount = (myTextCount + 1);
                         }
                     }
                     base.Write(writer, "\t\t");
@@ -249,10 +249,10 @@ namespace Artech.TemplateEngine {
                     if ((myControl is PuntoExe.Patterns.PXWorkWith.Helpers.TrnFormRow)) {
                         PuntoExe.Patterns.PXWorkWith.Helpers.TrnFormRow myRow;
                         myRow = ((PuntoExe.Patterns.PXWorkWith.Helpers.TrnFormRow)(myControl));
-                        bool myColumDependant;
-                        myColumDependant = myColumnsDependant.IsColumnDependant(myRow.Node);
+                        bool myColumnDependant;
+                        myColumnDependant = myColumnsDependant.IsColumnDependant(myRow.Node);
                         if ((myRow.Members.Count > 0)) {
-                            if ((myColumDependant == false)) {
+                            if ((myColumnDependant == false)) {
                                 myColumnSpanInt = (myColumnSpanInt - 1);
                                 if ((myColumnSpanInt > 1)) {
                                     myColumnSpan = (" colSpan=\"" 
@@ -262,8 +262,8 @@ namespace Artech.TemplateEngine {
                                     myColumnSpan = "";
                                 }
                                 myTableName = (("Table" 
-                                            + (this.FormCaption + myTable1.ToString())));
-                                myTable1 = (myTable1 + 1);
+                                            + (this.FormCaption + myTableCount.ToString())));
+                                myTableCount = (myTableCount + 1);
                                 base.Write(writer, "\t\t\t");
                                 base.Write(writer, "<cell id=\"");
                                 base.Write(writer, System.Guid.NewGuid());
@@ -287,7 +287,7 @@ namespace Artech.TemplateEngine {
                                 myColumnSpan = "";
                                 int myCellColSpan;
                                 myCellColSpan = 1;
-                                if ((myColumDependant == true)) {
+                                if ((myColumnDependant == true)) {
                                     myCellColSpan = myColumnsDependant.ColumnsDependantUsed(myCellNode);
                                 }
                                 if ((myCellColSpan > 1)) {
@@ -309,8 +309,8 @@ namespace Artech.TemplateEngine {
                                     myControlName = "";
                                     if ((PuntoExe.Patterns.PXTools.Helper.Global.NodeName(myLabel.Node) == string.Empty)) {
                                         myControlName = ("LabelText" 
-                                                    + (this.FormCaption + (myTable2.ToString() + "")));
-                                        myTable2 = (myTable2 + 1);
+                                                    + (this.FormCaption + (myTextCount.ToString() + "")));
+                                        myTextCount = (myTextCount + 1);
                                     }
                                     else {
                                         myControlName = PuntoExe.Patterns.PXTools.Helper.Global.TextBlockName(myCellNode);
@@ -352,7 +352,7 @@ namespace Artech.TemplateEngine {
                                 base.Write(writer, "</cell>\r\n");
                                 myCellIndex = (myCellIndex + 1);
                             }
-                            if ((myColumDependant == false)) {
+                            if ((myColumnDependant == false)) {
                                 base.Write(writer, "\t\t\t\t\t");
                                 base.Write(writer, "</row>\r\n\t\t\t\t</table>\r\n\t\t\t</cell>\r\n");
                             }
@@ -363,8 +363,8 @@ namespace Artech.TemplateEngine {
                             PuntoExe.Patterns.PXWorkWith.Helpers.TrnFormColumns myColumns;
                             myColumns = ((PuntoExe.Patterns.PXWorkWith.Helpers.TrnFormColumns)(myControl));
                             myTableName = (("Table" 
-                                        + (this.FormCaption + myTable1.ToString())));
-                            myTable1 = (myTable1 + 1);
+                                        + (this.FormCaption + myTableCount.ToString())));
+                            myTableCount = (myTableCount + 1);
                             base.Write(writer, "\t\t\t");
                             base.Write(writer, "<cell id=\"");
                             base.Write(writer, System.Guid.NewGuid());
@@ -389,8 +389,8 @@ namespace Artech.TemplateEngine {
                                 myLevel = ((PuntoExe.Patterns.PXWorkWith.Helpers.TrnFormLevel)(myColumn));
                                 string myNodeName;
                                 myNodeName = (this.FormCaption 
-                                            + ("Col" + (myTable3.ToString() + "")));
-                                myTable3 = (myTable3 + 1);
+                                            + ("Col" + (myColumnCount.ToString() + "")));
+                                myColumnCount = (myColumnCount + 1);
                                 this.CompileSDTransactionData();
                                 if ((null != this.m_SDTransactionData)) {
                                     this.m_SDTransactionData.SetProperty("IndentLevel", this.IndentLevel);
@@ -412,8 +412,8 @@ namespace Artech.TemplateEngine {
                                 myRectangle = ((PuntoExe.Patterns.PXWorkWith.Helpers.TrnFormRectangle)(myControl));
                                 string myNodeName;
                                 myNodeName = (this.FormCaption 
-                                            + ("Rec" + (myTable4.ToString() + "")));
-                                myTable4 = (myTable4 + 1);
+                                            + ("Rec" + (myRectangleCount.ToString() + "")));
+                                myRectangleCount = (myRectangleCount + 1);
                                 base.Write(writer, "\t\t\t");
                                 base.Write(writer, "<cell id=\"");
                                 base.Write(writer, System.Guid.NewGuid());
@@ -444,8 +444,8 @@ namespace Artech.TemplateEngine {
                                     myControlName = "";
                                     if ((PuntoExe.Patterns.PXTools.Helper.Global.NodeName(myLabel.Node) == string.Empty)) {
                                         myControlName = ("LabelText" 
-                                                    + (this.FormCaption + (myTable2.ToString() + "")));
-                                        myTable2 = (myTable2 + 1);
+                                                    + (this.FormCaption + (myTextCount.ToString() + "")));
+                                        myTextCount = (myTextCount + 1);
                                     }
                                     else {
                                         myControlName = PuntoExe.Patterns.PXTools.Helper.Global.TextBlockName(myLabel.Node);
