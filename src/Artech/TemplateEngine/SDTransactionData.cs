@@ -496,16 +496,8 @@ namespace Artech.TemplateEngine {
                                             else {
                                                 Artech.Genexus.Common.Parts.TransactionAttribute myAtt;
                                                 myAtt = myAttribute.Attribute;
-                                                PuntoExe.Patterns.PXTools.Helper.HtmlControlInfo myControlInfo;
-                                                if ((this.TrnFormLevel.Level.ForeignKeyAttributes.Contains(myAtt) == false)) {
-                                                    myControlInfo = PuntoExe.Patterns.PXTools.Helper.ControlInfo.AttributeControlInfo(myAtt);
-                                                }
                                                 string myAttributeClass;
                                                 myAttributeClass = PuntoExe.Patterns.PXTools.Helper.Global.AttributeClass(myAtt.Name, this.KBModel);
-                                                PuntoExe.Patterns.PXTools.Helper.ControlInfo myCInfo;
-                                                myCInfo = new PuntoExe.Patterns.PXTools.Helper.ControlInfo();
-                                                PuntoExe.Patterns.PXTools.Helper.HtmlControlInfo myCInfo2;
-                                                myCInfo2 = myCInfo.ToControlInfo();
                                                 base.Write(writer, "\t\t\t\t");
                                                 base.Write(writer, PXTForm.SDAttribute(myAtt.Name, true, "Platform Default", myAttribute.Title, myAttributeClass, null));
                                                 base.Write(writer, "\r\n");

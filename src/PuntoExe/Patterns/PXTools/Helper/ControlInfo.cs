@@ -3,17 +3,12 @@ namespace PuntoExe.Patterns.PXTools.Helper
 	using System;
 	using System.Xml;
 	using Artech.Architecture.Common.Objects;
-	using Artech.Genexus.Common.Parts;
 
 	/// <summary>
 	/// The data controls of a form: an attribute or a variable of the instance, with its label and class.
 	/// </summary>
 	public class ControlInfo
 	{
-		public ControlInfo()
-		{
-		}
-
 		public static string AttributeInWebpanel(XmlNode node, XmlNode mainNode, KBModel model, Global.Platform platform)
 		{
 			string cssClass = Global.AttributeValue(node, "class");
@@ -25,16 +20,6 @@ namespace PuntoExe.Patterns.PXTools.Helper
 		public static string VariableInWebpanel(XmlNode node, XmlNode mainNode, KBModel model, Global.Platform platform)
 		{
 			return PXTForm.Data("&" + Global.NodeName(node), IsReadOnly(node), LabelPosition(node), Global.NodeDescription(node), Global.AttributeValue(node, "class"));
-		}
-
-		public static HtmlControlInfo AttributeControlInfo(TransactionAttribute attribute)
-		{
-			return new HtmlControlInfo();
-		}
-
-		public HtmlControlInfo ToControlInfo()
-		{
-			return new HtmlControlInfo();
 		}
 
 		private static bool IsReadOnly(XmlNode node)

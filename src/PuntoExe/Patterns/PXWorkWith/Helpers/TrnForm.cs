@@ -16,7 +16,7 @@ namespace PuntoExe.Patterns.PXWorkWith.Helpers
 
 		public TrnForm(XmlNode levelNode, TransactionLevel level)
 		{
-			m_FirstLevel = new TrnFormLevel(levelNode, level);
+			m_FirstLevel = new TrnFormLevel(levelNode);
 			if (m_FirstLevel.Members.Count == 0)
 			{
 				foreach (TransactionAttribute attribute in level.Attributes)
@@ -36,18 +36,16 @@ namespace PuntoExe.Patterns.PXWorkWith.Helpers
 	public class TrnFormLevel
 	{
 		private XmlNode m_FormNode;
-		private TransactionLevel m_Level;
 		private ArrayList m_Members = new ArrayList();
 
-		public TrnFormLevel(XmlNode formNode, TransactionLevel level)
+		public TrnFormLevel(XmlNode formNode)
 		{
 			m_FormNode = formNode;
-			m_Level = level;
 			if (formNode != null)
 			{
 				foreach (XmlNode node in formNode.ChildNodes)
 				{
-					object member = Member(node, level);
+					object member = Member(node);
 					if (member != null)
 						m_Members.Add(member);
 				}
@@ -59,11 +57,6 @@ namespace PuntoExe.Patterns.PXWorkWith.Helpers
 			get { return m_FormNode; }
 		}
 
-		public TransactionLevel Level
-		{
-			get { return m_Level; }
-		}
-
 		public ArrayList Members
 		{
 			get { return m_Members; }
@@ -72,16 +65,16 @@ namespace PuntoExe.Patterns.PXWorkWith.Helpers
 		/// <summary>
 		/// The control a node of the form stands for; null for a node the edit form does not show.
 		/// </summary>
-		internal static object Member(XmlNode node, TransactionLevel level)
+		internal static object Member(XmlNode node)
 		{
 			switch (node.Name)
 			{
 				case "row":
-					return new TrnFormRow(node, level);
+					return new TrnFormRow(node);
 				case "columns":
-					return new TrnFormColumns(node, level);
+					return new TrnFormColumns(node);
 				case "rectangle":
-					return new TrnFormRectangle(node, level);
+					return new TrnFormRectangle(node);
 				case "label":
 					return new TrnFormLabel(node);
 				case "action":
@@ -99,7 +92,7 @@ namespace PuntoExe.Patterns.PXWorkWith.Helpers
 
 	public class TrnFormRectangle : TrnFormLevel
 	{
-		public TrnFormRectangle(XmlNode node, TransactionLevel level) : base(node, level)
+		public TrnFormRectangle(XmlNode node) : base(node)
 		{
 		}
 
@@ -134,10 +127,10 @@ namespace PuntoExe.Patterns.PXWorkWith.Helpers
 	{
 		private ArrayList m_Members = new ArrayList();
 
-		public TrnFormRow(XmlNode node, TransactionLevel level) : base(node)
+		public TrnFormRow(XmlNode node) : base(node)
 		{
 			foreach (XmlNode cell in node.ChildNodes)
-				m_Members.Add(TrnFormLevel.Member(cell, level));
+				m_Members.Add(TrnFormLevel.Member(cell));
 		}
 
 		public string Description
@@ -158,10 +151,10 @@ namespace PuntoExe.Patterns.PXWorkWith.Helpers
 	{
 		private ArrayList m_Members = new ArrayList();
 
-		public TrnFormColumns(XmlNode node, TransactionLevel level) : base(node)
+		public TrnFormColumns(XmlNode node) : base(node)
 		{
 			foreach (XmlNode column in node.SelectNodes("column"))
-				m_Members.Add(new TrnFormLevel(column, level));
+				m_Members.Add(new TrnFormLevel(column));
 		}
 
 		public ArrayList Members

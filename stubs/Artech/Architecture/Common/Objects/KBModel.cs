@@ -1,5 +1,5 @@
 // Stand-in for GeneXus (the host, not here): the knowledge base, read from
-// <kb><transaction name="T"><attribute name="A" description="..." class="..." foreignKey="True"/>...</transaction></kb>
+// <kb><transaction name="T"><attribute name="A" description="..." class="..."/>...</transaction></kb>
 namespace Artech.Architecture.Common.Objects
 {
 	using System.Collections;
@@ -20,8 +20,6 @@ namespace Artech.Architecture.Common.Objects
 				{
 					TransactionAttribute transactionAttribute = new TransactionAttribute(attribute.GetAttribute("name"), attribute.GetAttribute("description"), attribute.GetAttribute("class"));
 					level.Attributes.Add(transactionAttribute);
-					if (attribute.GetAttribute("foreignKey") == "True")
-						level.ForeignKeyAttributes.Add(transactionAttribute);
 					if (!m_Attributes.ContainsKey(transactionAttribute.Name))
 						m_Attributes[transactionAttribute.Name] = transactionAttribute;
 				}

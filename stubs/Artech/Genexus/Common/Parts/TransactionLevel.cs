@@ -6,16 +6,10 @@ namespace Artech.Genexus.Common.Parts
 	public class TransactionLevel
 	{
 		private ArrayList m_Attributes = new ArrayList();
-		private ArrayList m_ForeignKeyAttributes = new ArrayList();
 
 		public ArrayList Attributes
 		{
 			get { return m_Attributes; }
-		}
-
-		public ArrayList ForeignKeyAttributes
-		{
-			get { return m_ForeignKeyAttributes; }
 		}
 	}
 
